@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.ConstrainedExecution;
 using System.Security;
 using System.Threading;
+using AO.Device;
 using CrtImplementationDetails;
 using ManagedUnmanaged;
 using SteadyStarEngine;
@@ -46,6 +47,43 @@ internal static void* LockHandle;
 
 [FixedAddressValueType]
 internal static int LockRefCount;
+
+internal static CaptureInterface2* CI;
+
+internal static Calibrate* CalibrateAO;
+
+internal static bool EndCaptureThread;
+
+internal static int MaxMissedFrames;
+
+internal static CCDPlugSteadyStarAO* SMX;
+
+internal static void* pExposureThread;
+
+// uint.MaxValue means not inside DllMain, which IsInDllMain and IsSafeForManagedCode test for.
+internal static uint __native_dllmain_reason = uint.MaxValue;
+
+internal static uint __native_vcclrit_reason = uint.MaxValue;
+
+internal static __enative_startup_state __native_startup_state;
+
+internal static bool avz;
+
+internal static bool awa;
+
+internal static bool awb;
+
+internal static bool awk;
+
+internal static int awc;
+
+internal static std._Fac_node* awp;
+
+internal static uint awq;
+
+internal static delegate*<void>* awr;
+
+internal static delegate*<void>* aws;
 
 [DllImport("GetTickCount", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 [SuppressUnmanagedCodeSecurity]
@@ -533,6 +571,222 @@ public static extern void* _decode_pointer(
 [SuppressUnmanagedCodeSecurity]
 [MethodImplAttribute(MethodImplOptions.Unmanaged)]
 public static extern void* _encoded_null();
+
+[DllImport("aye", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void aye(
+	MaximCameraDriver* p0);
+
+[DllImport("bcw", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void bcw();
+
+[DllImport("bcy", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern HotPixel* bcy(
+	std.gr* p0,
+	uint p1);
+
+[DllImport("bdj", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void bdj(
+	std.df* p0,
+	int p1);
+
+[DllImport("bjn", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void bjn(
+	Calibrate* p0);
+
+[DllImport("bnl", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern Point* bnl(
+	Centroid* p0,
+	Matrix* p1,
+	int p2);
+
+[DllImport("bql", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern LSIAOCom* bql(
+	LSIAOCom* p0);
+
+[DllImport("bqn", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+[return: MarshalAs(UnmanagedType.U1)]
+public static extern bool bqn(
+	LSIAOCom* p0);
+
+[DllImport("bqo", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+[return: MarshalAs(UnmanagedType.U1)]
+public static extern bool bqo(
+	LSIAOCom* p0);
+
+[DllImport("bqw", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern sbyte* bqw(
+	LSIAOCom* p0);
+
+[DllImport("bqz", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void bqz(
+	LSIAOCom* p0,
+	[MarshalAs(UnmanagedType.U1)]bool p1);
+
+[DllImport("bts", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern float bts(
+	Matrix* p0);
+
+[DllImport("btt", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern float btt(
+	Matrix* p0,
+	float p1);
+
+[DllImport("btu", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void btu(
+	Matrix* p0);
+
+[DllImport("btx", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void btx(
+	Matrix* p0,
+	float p1);
+
+[DllImport("bub", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern Matrix* bub(
+	Matrix* p0,
+	int p1,
+	int p2,
+	int p3,
+	int p4,
+	[MarshalAs(UnmanagedType.U1)]bool p5);
+
+[DllImport("byg", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void byg(
+	HotPixelMap* p0);
+
+[DllImport("byk", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+[return: MarshalAs(UnmanagedType.U1)]
+public static extern bool byk(
+	HotPixelMap* p0,
+	int p1,
+	int p2);
+
+[DllImport("byu", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void byu(
+	Tracking* p0);
+
+[DllImport("byv", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void byv(
+	Tracking* p0);
+
+[DllImport("bzj", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+[return: MarshalAs(UnmanagedType.U1)]
+public static extern bool bzj(
+	Tracking* p0,
+	int p1);
+
+[DllImport("cal", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void cal(
+	std.gn* p0);
+
+[DllImport("cbd", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+[return: MarshalAs(UnmanagedType.U1)]
+public static extern bool cbd();
+
+[DllImport("cbe", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+[return: MarshalAs(UnmanagedType.U1)]
+public static extern bool cbe();
+
+[DllImport("cbh", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void cbh();
+
+[DllImport("cbv", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void cbv(
+	LanguageSupport* p0);
+
+[DllImport("cby", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void cby();
+
+[DllImport("cci", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void cci(
+	std._Fac_node* p0);
+
+[DllImport("cco", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void cco(
+	object p0);
+
+[DllImport("ccp", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern object ccp();
+
+[DllImport("ccq", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void ccq();
+
+[DllImport("_app_exit_callback", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void _app_exit_callback();
+
+[DllImport("_atexit_m_appdomain", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern int _atexit_m_appdomain(
+	delegate*<void> p0);
+
+[DllImport("_exit_callback", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+[SuppressUnmanagedCodeSecurity]
+[MethodImplAttribute(MethodImplOptions.Unmanaged)]
+public static extern void _exit_callback();
 
 [return: MarshalAs(UnmanagedType.U1)]
 internal static bool CameraDriver_Connect(CameraDriver* a)
@@ -2168,7 +2422,7 @@ internal static void LSIAOCom_SetReverse(
 	LSIAOCom* a,
 	[MarshalAs(UnmanagedType.U1)]bool reverse)
 {
-	*(bool*)((int)a + 32) = reverse;
+	*(bool*)((sbyte*)a + 32) = reverse;
 }
 
 /// <summary>
@@ -2415,6 +2669,82 @@ internal static float LSIAOCom_StepsToAngle(
 	int steps)
 {
 	return steps / 29.25f;
+}
+
+/// <summary>
+/// Turns to an absolute angle, by the nearer of its step and that step's twin one turn away.
+/// </summary>
+[return: MarshalAs(UnmanagedType.U1)]
+internal static bool brr(
+	LSIAOCom* a,
+	float angle)
+{
+	int num = LSIAOCom_AngleToStep(a, angle, *((sbyte*)a + 32) != 0, *(((int*)a) + 7), *(((float*)a) + 9));
+	num = LSIAOCom_NearestStep(a, num, AORotatorDevice.Step, *(((int*)a) + 7), *(((float*)a) + 9));
+	*(((int*)a) + 18) = num;
+	AORotatorDevice.MoveTo(num);
+	return true;
+}
+
+/// <summary>
+/// The angle the rotator stands at now.
+/// </summary>
+internal static float brm(LSIAOCom* a)
+{
+	return LSIAOCom_StepToAngle(a, AORotatorDevice.Step, *(((int*)a) + 7), *((sbyte*)a + 32) != 0);
+}
+
+/// <summary>
+/// The angle of the commanded position.
+/// </summary>
+internal static float brn(LSIAOCom* a)
+{
+	return LSIAOCom_StepToAngle(a, *(((int*)a) + 18), *(((int*)a) + 7), *((sbyte*)a + 32) != 0);
+}
+
+/// <summary>
+/// Whether the rotator is turning.
+/// </summary>
+[return: MarshalAs(UnmanagedType.U1)]
+internal static bool brj(LSIAOCom* a)
+{
+	return AORotatorDevice.IsMoving;
+}
+
+/// <summary>
+/// Halts the rotator and keeps the step where it stopped as the position.
+/// </summary>
+internal static void brl(LSIAOCom* a)
+{
+	AORotatorDevice.Halt();
+	*(((int*)a) + 18) = AORotatorDevice.Step;
+}
+
+/// <summary>
+/// The step the rotator stands at now.
+/// </summary>
+internal static int bro(LSIAOCom* a)
+{
+	return AORotatorDevice.Step;
+}
+
+/// <summary>
+/// Starts the home search; home is step 0.
+/// </summary>
+[return: MarshalAs(UnmanagedType.U1)]
+internal static bool bru(LSIAOCom* a)
+{
+	AORotatorDevice.FindHome();
+	*(((int*)a) + 18) = 0;
+	return true;
+}
+
+/// <summary>
+/// The home search's status: 0 none yet, 1 searching, 2 home found.
+/// </summary>
+internal static int brv(LSIAOCom* a)
+{
+	return AORotatorDevice.HomeStatus;
 }
 
 /// <summary>

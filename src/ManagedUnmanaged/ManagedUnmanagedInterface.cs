@@ -13,6 +13,13 @@ namespace ManagedUnmanaged
         string MessageSeparator = ";";
         public event NewBufferReceived OnNewBufferReceived;
 
+        public ManagedUnmanagedInterface(string pipeName)
+        {
+            pipeServer = new AO.Utils.PipeSecureServer(pipeName);
+            pipeServer.MessageReceived +=
+                new AO.Utils.PipeServer.MessageReceivedDelegate(this.MessageReceivedFromPipeClients);
+        }
+
         /// <summary>
         /// U1 marshals the bool to native callers as a single byte.
         /// </summary>
@@ -20,6 +27,8 @@ namespace ManagedUnmanaged
         public bool NewBuffer()
         {
             pipeServer.SendMessage("NewBuffer" + this.MessageSeparator);
+            if (null != OnNewBufferReceived)
+                OnNewBufferReceived();
 
             return true;
         }

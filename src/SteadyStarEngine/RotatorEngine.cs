@@ -125,16 +125,16 @@ namespace SteadyStarEngine
 		/// </summary>
 		public unsafe void Move(float value)
         {
-            Module1.brs(pAOCom, value);
+            Module1.LSIAOCom_Rotate(pAOCom, value);
 
-            int step = Module1.brp(pAOCom);
+            int step = Module1.LSIAOCom_GetPosition(pAOCom);
             if (null != RotatorMoved)
                 RotatorMoved(step);
         }
 
 		/// <summary>
-		/// The halt step comes from bro, not brp, and is reported through RotatorHalt instead of
-		/// RotatorMoved.
+		/// The halt step comes from bro, not LSIAOCom_GetPosition, and is reported through RotatorHalt
+		/// instead of RotatorMoved.
 		/// </summary>
 		public unsafe void Halt()
         {
@@ -149,7 +149,7 @@ namespace SteadyStarEngine
         {
             Module1.brr(pAOCom, value);
 
-            int step = Module1.brp(pAOCom);
+            int step = Module1.LSIAOCom_GetPosition(pAOCom);
             if (null != RotatorMoved)
                 RotatorMoved(step);
         }
@@ -177,12 +177,12 @@ namespace SteadyStarEngine
 
 		public unsafe void Reverse([MarshalAs(UnmanagedType.U1)] bool reverse)
         {
-            Module1.brq(pAOCom, reverse);
+            Module1.LSIAOCom_SetReverse(pAOCom, reverse);
         }
 
 		public unsafe void RotSetZero(float angle)
         {
-            Module1.brw(pAOCom, angle);
+            Module1.LSIAOCom_SetHome(pAOCom, angle);
         }
 
 		/// <summary>

@@ -1,0 +1,4 @@
+namespace ManagedUnmanaged
+{
+    public delegate void NewBufferReceived();
+}
