@@ -2527,8 +2527,8 @@ internal static int LSIAOCom_GetPosition(LSIAOCom* a)
 /// <summary>
 /// Converts an angle in degrees to an absolute step count at 29.25 steps per degree, adds the
 /// stored offset and rounds half away from zero. For example, 10° gives 292.5 steps, and with
-/// offset 0 that returns 292, because exactly .5 is kept on the lower magnitude. The same 10° with
-/// reverse set becomes 350°, which gives 10237.5 steps and returns 10237.
+/// offset 0 that returns 293. The same 10° with reverse set becomes 350°, which gives 10237.5
+/// steps and returns 10238.
 /// </summary>
 internal static int LSIAOCom_AngleToStep(
 	LSIAOCom* a,
@@ -2550,7 +2550,7 @@ internal static int LSIAOCom_AngleToStep(
 	if (num >= 0f)
 	{
 		int num2 = (int)num;
-		if (num - num2 <= 0.5f)
+		if (num - num2 < 0.5f)
 		{
 			result = num2;
 		}
@@ -2562,7 +2562,7 @@ internal static int LSIAOCom_AngleToStep(
 	else
 	{
 		num3 = (int)num;
-		if (num3 - num <= 0.5f)
+		if (num3 - num < 0.5f)
 		{
 			result = num3;
 		}

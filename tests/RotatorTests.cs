@@ -37,24 +37,24 @@ public unsafe class RotatorTests
         Assert.True(SpinWait.SpinUntil(() => engine.FindHomeStatus() == 2, 10000));
 
         engine.MoveAbsolut(90f);
-        Assert.Equal(new[] { 2632 }, moved);
+        Assert.Equal(new[] { 2633 }, moved);
         AssertAngle(90f, engine.GetTargetPosition());
         Assert.True(engine.IsMoving());
         WaitWhileMoving(engine);
         AssertAngle(90f, engine.GetPosition());
 
         engine.Move(361f);
-        Assert.Equal(new[] { 2632, 2632 }, moved);
+        Assert.Equal(new[] { 2633, 2633 }, moved);
         Assert.False(engine.IsMoving());
         AssertAngle(90f, engine.GetTargetPosition());
 
-        // 270 degrees lies outside the 180 degree window, so the rotator turns down to -2633.
+        // 270 degrees lies outside the 180 degree window, so the rotator turns down to -2632.
         engine.MoveAbsolut(270f);
-        Assert.Equal(-2633, moved[2]);
+        Assert.Equal(-2632, moved[2]);
         Thread.Sleep(200);
         engine.Halt();
         int stop = Assert.Single(halted);
-        Assert.InRange(stop, -2632, 2631);
+        Assert.InRange(stop, -2631, 2632);
         Assert.False(engine.IsMoving());
         Assert.Equal(engine.GetPosition(), engine.GetTargetPosition());
 
@@ -79,12 +79,12 @@ public unsafe class RotatorTests
         LSIAOCom* a = &com;
 
         // AngleToStep: 29.25 steps a degree, plus the stored offset (not the one passed in); an
-        // exact .5 stays on the lower magnitude, on both signs; reverse mirrors the angle.
-        Assert.Equal(292, Module1.LSIAOCom_AngleToStep(a, 10f, false, 999, 180f));
+        // exact .5 is rounded away from zero, on both signs; reverse mirrors the angle.
+        Assert.Equal(293, Module1.LSIAOCom_AngleToStep(a, 10f, false, 999, 180f));
         Assert.Equal(295, Module1.LSIAOCom_AngleToStep(a, 10.1f, false, 0, 180f));
-        Assert.Equal(10237, Module1.LSIAOCom_AngleToStep(a, 10f, true, 0, 180f));
+        Assert.Equal(10238, Module1.LSIAOCom_AngleToStep(a, 10f, true, 0, 180f));
         *((int*)a + 7) = -600;
-        Assert.Equal(-307, Module1.LSIAOCom_AngleToStep(a, 10f, false, 0, 180f));
+        Assert.Equal(-308, Module1.LSIAOCom_AngleToStep(a, 10f, false, 0, 180f));
         Assert.Equal(-305, Module1.LSIAOCom_AngleToStep(a, 10.1f, false, 0, 180f));
 
         // StepToAngle wraps into [0, 360) before the mirror and folds a mirrored 360 to 0.
@@ -121,7 +121,7 @@ public unsafe class RotatorTests
         Assert.Equal(4680, *((int*)a + 7));
         *((int*)a + 7) = -8000;
         Module1.LSIAOCom_SetHome(a, (Module1.brm(a) + 350f) % 360f);
-        Assert.Equal(2823, *((int*)a + 7));
+        Assert.Equal(2822, *((int*)a + 7));
     }
 
     [Fact]
@@ -150,7 +150,7 @@ public unsafe class RotatorTests
 
         // Without the 180 degree amplitude, 90 degrees would lie outside the window.
         Assert.Equal("MaxAngle 180", send("MaxAngle;180"));
-        Assert.Equal("Moved 2632", send("MoveAbsolut;90"));
+        Assert.Equal("Moved 2633", send("MoveAbsolut;90"));
         AssertAngle(90f, engine.GetTargetPosition());
         WaitWhileMoving(engine);
         AssertAngle(90f, engine.GetPosition());
