@@ -36,7 +36,7 @@ public unsafe class PipeEventsTests
         events.OnNewBufferReceived += () => raised++;
         PipeText client = new PipeText(pipeName);
 
-        int sent = Handshake(() => events.NewBuffer(), "NewBuffer;", client);
+        int sent = Handshake(() => events.NewBuffer(), "NewBuffer\n", client);
         Assert.Equal(sent, raised);
 
         events.CalibrationFinished();
@@ -44,9 +44,10 @@ public unsafe class PipeEventsTests
         events.TrackingStatusChanged(1, 5, 9, (sbyte*)Marshal.StringToHGlobalAnsi("star lost"));
         events.ASCOMGuidePulseRequired(0, 250);
         events.CameraGuidePulseRequired(2, 100);
-        const string expected = "CalibrationFinished;StatusMessage;2;3;10;StatusMessage;1;5;9;star lost;ASCOMPulse;0;250;CameraPulse;2;100;";
+        // Each message ends with a line feed, so a client splits the stream into whole messages.
+        const string expected = "CalibrationFinished\nStatusMessage;2;3;10\nStatusMessage;1;5;9;star lost\nASCOMPulse;0;250\nCameraPulse;2;100\n";
         Assert.True(client.WaitFor(expected), client.Text);
-        Assert.Matches("^(NewBuffer;)+" + Regex.Escape(expected) + "$", client.Text);
+        Assert.Matches("^(NewBuffer\n)+" + Regex.Escape(expected) + "$", client.Text);
 
         events.Stop();
         Assert.Throws<TimeoutException>(() => new NamedPipeClientStream(".", pipeName).Connect(300));
@@ -59,11 +60,11 @@ public unsafe class PipeEventsTests
         ManagedUnmanagedInterface events = new ManagedUnmanagedInterface(pipeName);
         PipeText first = new PipeText(pipeName);
         PipeText second = new PipeText(pipeName);
-        Handshake(events.StopLocating, "StopLocating;", first, second);
+        Handshake(events.StopLocating, "StopLocating\n", first, second);
 
         events.DarkFrameFinished();
-        Assert.True(first.WaitFor("DarkFrameFinished;"), first.Text);
-        Assert.True(second.WaitFor("DarkFrameFinished;"), second.Text);
+        Assert.True(first.WaitFor("DarkFrameFinished\n"), first.Text);
+        Assert.True(second.WaitFor("DarkFrameFinished\n"), second.Text);
         events.Stop();
     }
 }

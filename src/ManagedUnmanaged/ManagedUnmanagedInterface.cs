@@ -5,12 +5,13 @@ namespace ManagedUnmanaged
 {
     /// <summary>
     /// Sends engine events to pipe clients as text. Fields are split by ";" and every message ends
-    /// with MessageSeparator, so clients can split a stream of messages on that character.
+    /// with MessageSeparator, a line feed, so clients can split a stream of messages on that
+    /// character.
     /// </summary>
     public class ManagedUnmanagedInterface
     {
         AO.Utils.PipeSecureServer pipeServer;
-        string MessageSeparator = ";";
+        string MessageSeparator = "\n";
         public event NewBufferReceived OnNewBufferReceived;
 
         public ManagedUnmanagedInterface(string pipeName)
@@ -67,8 +68,8 @@ namespace ManagedUnmanaged
         }
 
         /// <summary>
-        /// Example: (2, 3, 10, null) sends "StatusMessage;2;3;10;". A non-null buffer adds a fourth
-        /// field after the maximum step.
+        /// Example: (2, 3, 10, null) sends "StatusMessage;2;3;10" and a line feed. A non-null buffer
+        /// adds a fourth field after the maximum step.
         /// </summary>
         public unsafe void TrackingStatusChanged(int type, int step, int maxStep, SByte* extraInformation)
         {
