@@ -955,15 +955,15 @@ internal static void MaximCameraDriver_GetName(
 }
 
 /// <summary>
-/// Both flags are stored at the same byte, so the value that remains is lastSuccess.
+/// isCalibrating is stored at byte 12 of the plugin block and lastSuccess at byte 13.
 /// </summary>
 internal static void MaximCameraDriver_ReportCalibration(
 	MaximCameraDriver* a,
 	[MarshalAs(UnmanagedType.U1)]bool isCalibrating,
 	[MarshalAs(UnmanagedType.U1)]bool lastSuccess)
 {
-	*(bool*)((int)SMX + 12) = isCalibrating;
-	*(bool*)((int)SMX + 12) = lastSuccess;
+	*(bool*)((sbyte*)SMX + 12) = isCalibrating;
+	*(bool*)((sbyte*)SMX + 13) = lastSuccess;
 }
 
 internal static void MaximCameraDriver_SetAggressiveness(
@@ -982,9 +982,10 @@ internal static void MaximCameraDriver_ReportStarPosition(
 }
 
 /// <summary>
-/// Writes tracking results into the plugin block. AO positions are mapped onto a 0..4096 range
-/// centred on 2048 with integer arithmetic. For example, aoPos 94 gives 4096, aoPos -47 gives 1024,
-/// and aoPos 10 gives 20480/94 = 217, so 2265.
+/// Writes tracking results into the plugin block, from its byte 12 on: the AO X and Y positions
+/// as shorts, errorX and errorY as floats, trackBoxCount as an int, then a byte set to 1. AO
+/// positions are mapped onto a 0..4096 range centred on 2048 with integer arithmetic. For example,
+/// aoPos 94 gives 4096, aoPos -47 gives 1024, and aoPos 10 gives 20480/94 = 217, so 2265.
 /// </summary>
 internal static void MaximCameraDriver_ReportTracking(
 	MaximCameraDriver* a,
@@ -994,19 +995,20 @@ internal static void MaximCameraDriver_ReportTracking(
 	int aoPosY,
 	int trackBoxCount)
 {
-	CCDPlugSteadyStarAO* sMX = ((CCDPlugSteadyStarAO*)(((int)SMX) + 12));
-	*(float*)sMX = errorY;
+	CCDPlugSteadyStarAO* sMX = ((CCDPlugSteadyStarAO*)(((sbyte*)SMX) + 12));
+	*((float*)sMX + 1) = errorX;
+	*((float*)sMX + 2) = errorY;
 	*(short*)sMX = (short)(aoPosX * 2048 / 94 + 2048);
 	*((short*)SMX + 7) = (short)(aoPosY * 2048 / 94 + 2048);
-	*(((int*)SMX) + 3) = trackBoxCount;
-	*((sbyte*)SMX + 12) = (sbyte)1;
+	*(((int*)sMX) + 3) = trackBoxCount;
+	*((sbyte*)sMX + 16) = (sbyte)1;
 }
 
 internal static void MaximCameraDriver_ReportAutoHome(
 	MaximCameraDriver* a,
 	[MarshalAs(UnmanagedType.U1)]bool isAutoHome)
 {
-	*(bool*)((int)SMX + 12) = isAutoHome;
+	*(bool*)((sbyte*)SMX + 12) = isAutoHome;
 }
 
 internal static float floorf(float _X)
